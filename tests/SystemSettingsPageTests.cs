@@ -38,7 +38,11 @@ public sealed class Site : IDisposable
         Http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/default.aspx"), Timeout = TimeSpan.FromMinutes(2) };
         for (int tries = 0; !Started(); tries++)
         {
-            if (tries == 120) throw new TimeoutException("the site did not start");
+            if (tries == 120)
+            {
+                Dispose();
+                throw new TimeoutException("the site did not start");
+            }
             Thread.Sleep(500);
         }
     }

@@ -6,8 +6,8 @@ set -eu
 site=$(cd "${1:-$(dirname "$0")/src}" && pwd)
 port=${2:-8080}
 tmp=$(mktemp -d)
-# Started as root, nginx's workers run as nobody: they write request bodies here and connect to mono's socket.
-chmod 777 "$tmp"
+# Started as root, nginx's workers run as nobody: they must reach their request body folder and mono's socket here.
+chmod 755 "$tmp"
 trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$tmp"' EXIT
 trap 'exit 0' INT TERM
 cat > "$tmp/nginx.conf" <<CONF

@@ -2,7 +2,6 @@
 // that the system settings page uses, with no script. Each tab is a link to "?tab=" + its value, and the
 // multipage renders every page view, hiding all but the selected one, so that a postback posts every field.
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Web;
 using System.Web.UI;
 

@@ -100,7 +100,9 @@ public sealed class Site : IDisposable
         return match.Success ? WebUtility.HtmlDecode(match.Groups[1].Value) : null;
     }
 
-    XDocument Store => XDocument.Load(Path.Combine(Root, "App_Data", "SystemSettings.xml"));
+    string StorePath => Path.Combine(Root, "App_Data", "SystemSettings.xml");
+
+    XDocument Store => XDocument.Load(StorePath);
 
     public Dictionary<string, string> Stored() => Store.Root.Elements().ToDictionary(s => (string)s.Attribute("key"), s => (string)s.Attribute("value"));
 
@@ -113,7 +115,7 @@ public sealed class Site : IDisposable
         XElement setting = store.Root.Elements().Single(s => (string)s.Attribute("key") == key);
         setting.SetAttributeValue("value", value);
         if (group != null) setting.SetAttributeValue("group", group);
-        store.Save(Path.Combine(Root, "App_Data", "SystemSettings.xml"));
+        store.Save(StorePath);
     }
 
     public void Dispose()

@@ -48,9 +48,9 @@ public partial class admin_systemsettings_default : System.Web.UI.Page
             
             // An empty stored path hides the image control, and SaveSettings later relies on that
             // state when no new file is uploaded.
-            BindImage(TitleLogoImage, Cast.ToString(Settings["SYSTEM_IMAGES_TITLE"]));
-            BindImage(DialogLogoImage, Cast.ToString(Settings["SYSTEM_IMAGES_POPUP"]));
-            BindImage(MobileLogoImage, Cast.ToString(Settings["SYSTEM_IMAGES_MOBILE"]));
+            BindImage(TitleLogoImage, Convert.ToString(Settings["SYSTEM_IMAGES_TITLE"]));
+            BindImage(DialogLogoImage, Convert.ToString(Settings["SYSTEM_IMAGES_POPUP"]));
+            BindImage(MobileLogoImage, Convert.ToString(Settings["SYSTEM_IMAGES_MOBILE"]));
 
             // Appending "" turns a null entry into an empty string, so a setting that is absent
             // shows as an empty box instead of failing.
@@ -304,7 +304,7 @@ public partial class admin_systemsettings_default : System.Web.UI.Page
             // The stored path must match the folder the file was written to, or the image link
             // breaks.
             settings["SYSTEM_IMAGES_TITLE"] = "members/header/" + newFilename;
-            BindImage(TitleLogoImage, Cast.ToString(settings["SYSTEM_IMAGES_TITLE"]));
+            BindImage(TitleLogoImage, Convert.ToString(settings["SYSTEM_IMAGES_TITLE"]));
         }
         else if ((string.IsNullOrEmpty(TitleLogoImage.ImageUrl)) || TitleLogoImage.ImageUrl.Contains(WebConstants.ROOT_HEADER +"/members/images/google_logo.gif"))  // No image
         {
@@ -320,7 +320,7 @@ public partial class admin_systemsettings_default : System.Web.UI.Page
             // uploaded file on disk.
             DialogLogo.SaveAs(Server.MapPath("~/members/header/") + newFilename);
             settings["SYSTEM_IMAGES_POPUP"] = "members/header/" + newFilename;
-            BindImage(DialogLogoImage, Cast.ToString(settings["SYSTEM_IMAGES_POPUP"]));
+            BindImage(DialogLogoImage, Convert.ToString(settings["SYSTEM_IMAGES_POPUP"]));
         }
         else if ((string.IsNullOrEmpty(DialogLogoImage.ImageUrl)) || DialogLogoImage.ImageUrl.Contains(WebConstants.ROOT_HEADER + "/members/header/banner.jpg"))  // No image
         {
@@ -335,7 +335,7 @@ public partial class admin_systemsettings_default : System.Web.UI.Page
             // The physical folder and the stored relative path below must name the same location.
             MobileLogo.SaveAs(Server.MapPath("~/m/admin/system/header/") + newFilename);
             settings["SYSTEM_IMAGES_MOBILE"] = "m/admin/system/header/" + newFilename;
-            BindImage(MobileLogoImage, Cast.ToString(settings["SYSTEM_IMAGES_MOBILE"]));
+            BindImage(MobileLogoImage, Convert.ToString(settings["SYSTEM_IMAGES_MOBILE"]));
         }
         else if ((string.IsNullOrEmpty(MobileLogoImage.ImageUrl)) || MobileLogoImage.ImageUrl.Contains(WebConstants.ROOT_MOBILE + WebConstants.DEFAULT_MOBILE_LOGO))  // No image
         {

@@ -157,10 +157,6 @@ public partial class admin_systemsettings_default : System.Web.UI.Page
     /// </summary>
     protected void BindImage(Image control, string image)
     {
-        // Stored image paths are relative, for example "members/header/banner-…", and are shown by
-        // prefixing this root.
-        string rootHeader = WebConstants.ROOT_HEADER;
-
         // Null and empty are treated the same: there is no image to show.
         if (string.IsNullOrEmpty(image))
         {
@@ -169,9 +165,11 @@ public partial class admin_systemsettings_default : System.Web.UI.Page
         else
         {
             control.Visible = true;
+            // Stored image paths are relative, for example "members/header/banner-…", and are shown by
+            // prefixing this root.
             // The URL is the root header followed by the stored value, with nothing added between
             // them.
-            control.ImageUrl = rootHeader + image;
+            control.ImageUrl = WebConstants.ROOT_HEADER + image;
         }        
     }
 

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Collections.Generic;
 using Telerik.Web.UI;
 using System.Web.Configuration;
+using System.IO;
 
 public partial class admin_systemsettings_default : System.Web.UI.Page
 {
@@ -293,9 +294,10 @@ public partial class admin_systemsettings_default : System.Web.UI.Page
         if (TitleLogo.HasFile)
         {
             // The name is "banner-" followed by 14 digits for year, month, day, hour, minute and
-            // second, for example "banner-" plus "20xx0101120000". Two uploads in the same second
-            // get the same name, and the later one overwrites the earlier.
-            string newFilename = string.Format("banner-{0}", DateTime.Now.ToString("yyyyMMddHHmmss"));
+            // second, then the uploaded file's extension, for example "banner-" plus
+            // "20xx0101120000.png". Two uploads in the same second with the same extension get the
+            // same name, and the later one overwrites the earlier.
+            string newFilename = string.Format("banner-{0}{1}", DateTime.Now.ToString("yyyyMMddHHmmss"), Path.GetExtension(TitleLogo.FileName));
             // MapPath resolves the virtual folder to a physical one. The stored value omits the
             // leading "~/" so BindImage can put the root header in front of it.
             TitleLogo.SaveAs(Server.MapPath("~/members/header/") + newFilename);
@@ -313,7 +315,7 @@ public partial class admin_systemsettings_default : System.Web.UI.Page
         {
             // The "popup-" prefix keeps dialog logos apart from title logos, which are saved in
             // the same folder.
-            string newFilename = string.Format("popup-banner-{0}", DateTime.Now.ToString("yyyyMMddHHmmss"));
+            string newFilename = string.Format("popup-banner-{0}{1}", DateTime.Now.ToString("yyyyMMddHHmmss"), Path.GetExtension(DialogLogo.FileName));
             // The file is written before the settings are saved, so a failed save leaves the
             // uploaded file on disk.
             DialogLogo.SaveAs(Server.MapPath("~/members/header/") + newFilename);
@@ -329,7 +331,7 @@ public partial class admin_systemsettings_default : System.Web.UI.Page
         // so the two never overwrite each other.
         if (MobileLogo.HasFile)
         {
-            string newFilename = string.Format("banner-{0}", DateTime.Now.ToString("yyyyMMddHHmmss"));
+            string newFilename = string.Format("banner-{0}{1}", DateTime.Now.ToString("yyyyMMddHHmmss"), Path.GetExtension(MobileLogo.FileName));
             // The physical folder and the stored relative path below must name the same location.
             MobileLogo.SaveAs(Server.MapPath("~/m/admin/system/header/") + newFilename);
             settings["SYSTEM_IMAGES_MOBILE"] = "m/admin/system/header/" + newFilename;

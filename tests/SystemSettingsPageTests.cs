@@ -198,13 +198,14 @@ public class SystemSettingsPageTests : IClassFixture<Site>
         string saved = site.Save(site.Get(), new Dictionary<string, string>(), ("TitleLogo", logo), ("DialogLogo", logo), ("MobileLogo", logo));
 
         Dictionary<string, string> stored = site.Stored();
-        Assert.Matches("^members/header/banner-[0-9]{14}$", stored["SYSTEM_IMAGES_TITLE"]);
-        Assert.Matches("^members/header/popup-banner-[0-9]{14}$", stored["SYSTEM_IMAGES_POPUP"]);
-        Assert.Matches("^m/admin/system/header/banner-[0-9]{14}$", stored["SYSTEM_IMAGES_MOBILE"]);
+        Assert.Matches("^members/header/banner-[0-9]{14}\\.png$", stored["SYSTEM_IMAGES_TITLE"]);
+        Assert.Matches("^members/header/popup-banner-[0-9]{14}\\.png$", stored["SYSTEM_IMAGES_POPUP"]);
+        Assert.Matches("^m/admin/system/header/banner-[0-9]{14}\\.png$", stored["SYSTEM_IMAGES_MOBILE"]);
         foreach (string image in images)
         {
             Assert.Equal(logo, File.ReadAllBytes(Path.Combine(site.Root, stored[image])));
             Assert.Contains(stored[image] + "\"", saved);
+            Assert.Equal("image/png", site.Http.GetAsync("/" + stored[image]).Result.Content.Headers.ContentType.MediaType);
         }
 
         site.Save(saved, new Dictionary<string, string>());
